@@ -14,8 +14,8 @@ public class Controller : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Update has not run yet, so this uses the Dist set in the Inspector, not the players'
-        // real distance.
+        // Update has not run yet, so Dist is measured here for the first turn.
+        Dist = Vector3.Distance(Vic.transform.position, Kil.transform.position);
         CurrentTime = StartTime * Dist;
     }
 
