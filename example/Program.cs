@@ -1,5 +1,4 @@
-// Plays the Unity engine's part for this game: builds the scene in code, calls Start once, then runs one
-// frame for each line of standard input, holding the KeyCode names on it, and prints the state after it.
+// Plays the Unity engine's part: builds the scene, calls Start, then runs a frame for each input line.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -15,10 +14,10 @@ for (string line; (line = Console.ReadLine()) != null;)
 public class Scene
 {
     public readonly GameObject Vic = Place("Victim", 0, 0), Kil = Place("Killer", 5, 0), Key = Place("Key", 0, 3), Door = Place("Door", -3, 0);
-    public readonly Text Countdown = Label(true), VicWin = Label(false), KilWin = Label(false);
+    public readonly Text Countdown = Label(), VicWin = Label(), KilWin = Label();
     public readonly Controller Controller;
-    readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-    readonly HashSet<(GameObject, GameObject)> touching = new HashSet<(GameObject, GameObject)>();
+    readonly List<MonoBehaviour> behaviours = new();
+    readonly HashSet<(GameObject, GameObject)> touching = new();
 
     public Scene()
     {
@@ -30,7 +29,7 @@ public class Scene
         KillerS killer = Add<KillerS>(Kil);
         killer.SpeedKil = 5;
         killer.KilWin = KilWin;
-        killer.enabled = false;
+        killer.enabled = VicWin.enabled = KilWin.enabled = false;
         Controller = Add<Controller>(new GameObject());
         Controller.Vic = Vic;
         Controller.Kil = Kil;
@@ -69,12 +68,11 @@ public class Scene
             }
         }
         Send("Update");
-        return $"{(Controller.VicCamera.enabled ? "Victim" : "Killer")} camera, countdown {Countdown.text}, victim {Vic.transform.position}, killer {Kil.transform.position}, "
-            + $"key {(Vic.GetComponent<VictimS>().HasKey ? "held" : "not held")}, shows {(VicWin.enabled ? "VicWin" : KilWin.enabled ? "KilWin" : "no win")}";
+        return $"{(Controller.VicCamera.enabled ? "Victim" : "Killer")} camera | {Countdown.text} | victim {Vic.transform.position} | killer {Kil.transform.position}"
+            + $" | HasKey {Vic.GetComponent<VictimS>().HasKey} | {(VicWin.enabled ? "VicWin" : KilWin.enabled ? "KilWin" : "no win")}";
     }
 
-    // Without a body: the method of every enabled behaviour on an active object. With one: the contact
-    // message to that body's behaviours, which reaches disabled ones too.
+    // To every enabled behaviour on an active object; a contact message to all of the body's.
     void Send(string method, GameObject body = null, object argument = null)
     {
         foreach (MonoBehaviour behaviour in behaviours)
@@ -101,10 +99,5 @@ public class Scene
         return body;
     }
 
-    static Text Label(bool shown)
-    {
-        Text label = new GameObject().AddComponent<Text>();
-        label.enabled = shown;
-        return label;
-    }
+    static Text Label() => new GameObject().AddComponent<Text>();
 }

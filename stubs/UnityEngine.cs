@@ -29,8 +29,8 @@ namespace UnityEngine
     {
         public string tag;
         public bool activeSelf = true;
-        public readonly Transform transform = new Transform();
-        readonly List<Component> components = new List<Component>();
+        public readonly Transform transform = new();
+        readonly List<Component> components = new();
 
         public bool CompareTag(string tag) => this.tag == tag;
 
@@ -69,7 +69,7 @@ namespace UnityEngine
     public static class Input
     {
         // The host fills this with the keys held during the frame.
-        public static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        public static readonly HashSet<KeyCode> held = new();
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
     }
